@@ -1,0 +1,97 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class waterscript : MonoBehaviour
+{
+    public GameObject pointa;
+    public GameObject pointb;
+    public GameObject pointc;
+    public bool pA;
+    public bool pB;
+    public bool pC;
+    public int speed = 40;
+
+    public waterscript()
+    {
+        pA = true;
+    }
+
+    public virtual void Start()
+    {
+        pA = true;
+        pointa = GameObject.Find("flyingpoint1");
+        pointb = GameObject.Find("flyingpoint2");
+        pointc = GameObject.Find("flyingpoint3");
+    }
+
+    public virtual void Update()
+    {
+        if (pA)
+        {
+            Vector3 vector = pointa.transform.position;
+            Quaternion quaternion = Quaternion.LookRotation(vector - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * 2f);
+            transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
+        }
+        else if (pB)
+        {
+            Vector3 vector2 = pointb.transform.position;
+            Quaternion quaternion2 = Quaternion.LookRotation(vector2 - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion2, Time.deltaTime * 2f);
+            transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
+        }
+        else if (pC)
+        {
+            Vector3 vector3 = pointc.transform.position;
+            Quaternion quaternion3 = Quaternion.LookRotation(vector3 - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion3, Time.deltaTime * 2f);
+            transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
+        }
+        if (!(transform.position.x > (pointa.transform.position.x + 3f)))
+        {
+            if (!(transform.position.x < (pointa.transform.position.x - 3f)))
+            {
+                if (!(transform.position.z > (pointa.transform.position.z + 3f)))
+                {
+                    if (!(transform.position.z < (pointa.transform.position.z - 3f)))
+                    {
+                        pB = true;
+                        pA = false;
+                        pC = false;
+                    }
+                }
+            }
+        }
+        if (!(transform.position.x > (pointb.transform.position.x + 3f)))
+        {
+            if (!(transform.position.x < (pointb.transform.position.x - 3f)))
+            {
+                if (!(transform.position.z > (pointb.transform.position.z + 3f)))
+                {
+                    if (!(transform.position.z < (pointb.transform.position.z - 3f)))
+                    {
+                        pB = false;
+                        pA = false;
+                        pC = true;
+                    }
+                }
+            }
+        }
+        if (!(transform.position.x > (pointc.transform.position.x + 3f)))
+        {
+            if (!(transform.position.x < (pointc.transform.position.x - 3f)))
+            {
+                if (!(transform.position.z > (pointc.transform.position.z + 3f)))
+                {
+                    if (!(transform.position.z < (pointc.transform.position.z - 3f)))
+                    {
+                        pB = false;
+                        pA = true;
+                        pC = false;
+                    }
+                }
+            }
+        }
+    }
+}
