@@ -300,6 +300,12 @@ public class live_manue : MonoBehaviour
 			SocialNetworks.ShareURL("Duck Season","https://play.google.com/store/apps/details?id=com.example.duckseason");
 		}
 		
+		if(GUI.Button(helpose,"",help))
+		{
+			helpdialog=true;
+			audio.PlayOneShot(onbuttonclick);
+		}
+		
 		if(GUI.Button(morePos,"",moreStyle))
 		{
 			Application.OpenURL("https://play.google.com/store/apps/dev?id=0000000000000000000");
