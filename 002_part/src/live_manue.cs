@@ -318,6 +318,8 @@ public class live_manue : MonoBehaviour
 			{
 				IsSound =false;
 				audio.Stop();
+				PlayerPrefs.SetString("Sound","muted");
+				PlayerPrefs.Save();
 			}
 		}
 		
@@ -328,6 +330,8 @@ public class live_manue : MonoBehaviour
 				IsSound=true;
 				audio.Play();
 				audio.PlayOneShot(onbuttonclick);
+				PlayerPrefs.SetString("Sound","enabled");
+				PlayerPrefs.Save();
 				
 			}
 		}
