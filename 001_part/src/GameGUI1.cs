@@ -299,7 +299,7 @@ public class GameGUI1 : MonoBehaviour
        
         // Wave 1 counts from the scene start, and later waves count from the moment their wave
         // began (temp).
-        if (PlayerPrefs.GetInt("CurrentScore") < 15 && PlayerPrefs.GetInt("WavePoints") == 1)
+        if (PlayerPrefs.GetInt("CurrentScore") <= 15 && PlayerPrefs.GetInt("WavePoints") == 1)
         {
             guiTime = Time.time - startTime;
         }
