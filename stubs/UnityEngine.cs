@@ -24,7 +24,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf = true;
 		public readonly Transform transform;
-		public readonly List<Component> components = new List<Component> ();
+		internal readonly List<Component> components = new List<Component> ();
 
 		public GameObject (string name)
 		{
@@ -276,7 +276,7 @@ namespace UnityEngine
 	// The engine's player loop, which the start drives: it builds the scenes, runs frames and gives input.
 	public static class PlayerLoop
 	{
-		public class Timer
+		internal class Timer
 		{
 			public MonoBehaviour owner;
 			public string method;
