@@ -322,10 +322,10 @@ namespace UnityEngine
 			foreach (var d in destroys.Where (d => d.due <= Time.time).ToList ())
 			{
 				destroys.Remove (d);
-				var gone = (GameObject)d.obj;
-				foreach (var o in objects.Where (o => Under (o.transform, gone)).ToList ()) { o.destroyed = true; objects.Remove (o); }
-				timers.RemoveAll (t => !t.owner.gameObject);
+				foreach (var o in objects.Where (o => Under (o.transform, (GameObject)d.obj))) o.destroyed = true;
 			}
+			objects.RemoveAll (o => o.destroyed);
+			timers.RemoveAll (t => !t.owner.gameObject);
 			tap = null;
 			keys.Clear ();
 			if (Application.levelToLoad >= 0) Load (Application.levelToLoad);
