@@ -100,6 +100,7 @@ public class LevelTests : Game
 			else
 			{
 				Assert.Contains ("label " + times[wave - 1] + " ", screen);
+				Assert.DoesNotContain ("label " + times[wave - 1] + " ", Play ("wait 1.1", "look"));
 				Assert.True (Find ("wavePoint" + (wave + 1)).activeInHierarchy);
 				Assert.False (Find ("wavePoint" + wave).activeInHierarchy);
 			}

@@ -280,7 +280,7 @@ public class GameGUI: MonoBehaviour {
 		if (PlayerPrefs.GetInt ("CurrentScore") < 15 && PlayerPrefs.GetInt ("WavePoints") == 1) {
 				guiTime = Time.time - startTime;
 
-			} else if (PlayerPrefs.GetInt ("CurrentScore") > 14 && PlayerPrefs.GetInt ("WavePoints") > 1) {
+			} else if (PlayerPrefs.GetInt ("CurrentScore") > 10 && PlayerPrefs.GetInt ("WavePoints") > 1) {
 				guiTime = Time.time - temp;
 				
 			}
