@@ -238,8 +238,11 @@ public class LevelTests : Game
 		Assert.InRange (Find ("Player").GetComponent<AudioSource> ().plays, 2, 3);
 		Play ("hit Enemy", "hit Enemy", "hit Enemy", "wait 0.02");
 		Assert.DoesNotContain ("die", played);
-		Play ("hit Enemy", "wait 2.9");
-		Assert.Contains ("die", played);
+		Play ("hit Enemy", "wait 0.02");
+		var plays = Find ("Player").GetComponent<AudioSource> ().plays;
+		Play ("wait 2.88");
+		Assert.Equal ("die", played.Last ());
+		Assert.Equal (plays, Find ("Player").GetComponent<AudioSource> ().plays);
 		Assert.True (enemy);
 		Play ("wait 0.2");
 		Assert.False (enemy);

@@ -57,7 +57,7 @@ public class test : MonoBehaviour
             }
             else if (count == 5)
             {
-                dead = false;
+                dead = true;
                 CancelInvoke("Attack");
                 CancelInvoke("Running");
                 CancelInvoke("Walk_To_Player");
@@ -106,7 +106,7 @@ public class test : MonoBehaviour
     public virtual void Attack()
     {
         bullet = GameObject.FindGameObjectWithTag("Bullet");
-        if (Distanc < 30)
+        if (Distanc < 30 && count < 5)
         {
             Invoke("animat", 0);
             if (Distanc < 25)
