@@ -74,6 +74,7 @@ public class GameGUI: MonoBehaviour {
 	void Start (){
 		loop = 0;
 		isPause = false;
+		isGameOver = false;
 		countDownSeconds = 50.0f;
 		messioncomplete = false;
 	}

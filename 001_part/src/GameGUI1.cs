@@ -57,6 +57,7 @@ public class GameGUI1 : MonoBehaviour
     {
         loop = 0;
         isPause = false; //make sure isPause is false
+        isGameOver = false;
       
         countDownSeconds = 50.0f;
         messioncomplete = false;
