@@ -208,6 +208,7 @@ public class GameGUI: MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width*0.85f, Screen.height*0.6f , Screen.width *0.12f, Screen.width*0.12f), texFire);
 			if (Input.GetKey (KeyCode.Escape)) {
 				isPause=true;
+				audio.Pause();
 				PauseStrt = Time.time;
 			}
 		}

@@ -209,6 +209,7 @@ public class GameGUI1 : MonoBehaviour
             if (Input.GetKey(KeyCode.Escape))  //if it is pressed
             {
                 isPause = true;
+                audio.Pause();
                 PauseStrt = Time.time;
             }
         }
