@@ -220,6 +220,7 @@ public class LevelTests : Game
 		var enemy = Find ("Enemy");
 		var attack = enemy.GetComponent<test> ();
 		var played = enemy.GetComponent<Animation> ().played;
+		var hitSound = Find ("Player").GetComponent<AudioSource> ();
 		var start = enemy.transform.position;
 		Play ("wait 2", "hit Enemy", "wait 0.02");
 		Assert.Equal (start, enemy.transform.position);
@@ -235,14 +236,14 @@ public class LevelTests : Game
 		Assert.Contains ("run", played);
 		Assert.Contains ("texture tex [0 0 800 480]", Play ("look"));
 		Play ("wait 3");
-		Assert.InRange (Find ("Player").GetComponent<AudioSource> ().plays, 2, 3);
+		Assert.InRange (hitSound.plays, 2, 3);
 		Play ("hit Enemy", "hit Enemy", "hit Enemy", "wait 0.02");
 		Assert.DoesNotContain ("die", played);
 		Play ("hit Enemy", "wait 0.02");
-		var plays = Find ("Player").GetComponent<AudioSource> ().plays;
+		var plays = hitSound.plays;
 		Play ("wait 2.88");
 		Assert.Equal ("die", played.Last ());
-		Assert.Equal (plays, Find ("Player").GetComponent<AudioSource> ().plays);
+		Assert.Equal (plays, hitSound.plays);
 		Assert.True (enemy);
 		Play ("wait 0.2");
 		Assert.False (enemy);
