@@ -14,7 +14,7 @@ public abstract class Game
 	protected Game ()
 	{
 		PlayerPrefs.DeleteAll ();
-		GameGUI.isGameOver = GameGUI1.isGameOver = AudioListener.pause = false;
+		AudioListener.pause = false;
 		Console.SetError (log);
 	}
 
