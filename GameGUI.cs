@@ -22,9 +22,9 @@ public class GameGUI: MonoBehaviour {
 	public static bool isGameOver= false;
 	private bool ishyzpAds=true;
 	private bool isleadAds=true;
-	private bool bol_=true;
+	private bool isPauseAds=true;
 	private bool isdeathads=true;
-	private bool Isnext=false;
+	private bool isNewWave=false;
 	public GameObject wavePoint1;
 	public GameObject wavePoint2;
 	public GameObject wavePoint3;
@@ -48,8 +48,8 @@ public class GameGUI: MonoBehaviour {
 	float restSeconds;
 	float roundedRestSeconds;
 	float roundedRestSecond;
-	float temp,PauseStrt,PauseEnd;
-	bool messioncomplete;
+	float waveStartTime,pauseStart,pausedTime;
+	bool missionComplete;
 	
 	void Awake (){
 		
@@ -76,16 +76,16 @@ public class GameGUI: MonoBehaviour {
 		isPause = false;
 		isGameOver = false;
 		countDownSeconds = 50.0f;
-		messioncomplete = false;
+		missionComplete = false;
 	}
 	
 	void Update () {
 	
 		print ("getscore " + PlayerPrefs.GetInt ("CurrentScore") + "\n" + " wavepoint " + PlayerPrefs.GetInt ("WavePoints"));
 		if (PlayerPrefs.GetInt ("CurrentScore") > 10 && PlayerPrefs.GetInt ("WavePoints") == 1) {
-			Isnext = true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave = true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 60.0f;
 
 			wavePoint1.SetActive (false);
@@ -99,9 +99,9 @@ public class GameGUI: MonoBehaviour {
 		
 		}
 		if (PlayerPrefs.GetInt ("CurrentScore") > 35 && PlayerPrefs.GetInt ("WavePoints") == 2) {
-			Isnext=true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave=true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 70.0f;
 
 			wavePoint1.SetActive (false);
@@ -114,9 +114,9 @@ public class GameGUI: MonoBehaviour {
 			PlayerPrefs.Save ();
 		}
 		if (PlayerPrefs.GetInt ("CurrentScore") > 70 && PlayerPrefs.GetInt ("WavePoints") == 3) {
-			Isnext=true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave=true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 70.0f;
 			wavePoint1.SetActive (false);
 			wavePoint2.SetActive (false);
@@ -128,9 +128,9 @@ public class GameGUI: MonoBehaviour {
 			PlayerPrefs.Save ();
 		}
 		if (PlayerPrefs.GetInt ("CurrentScore") > 120 && PlayerPrefs.GetInt ("WavePoints") == 4) {
-			Isnext=true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave=true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 80.0f;
 			
 			wavePoint1.SetActive (false);
@@ -144,9 +144,9 @@ public class GameGUI: MonoBehaviour {
 		}
 		if (PlayerPrefs.GetInt ("CurrentScore") > 180 && PlayerPrefs.GetInt ("WavePoints") == 5) {
 			print ("wave5");
-			Isnext=true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave=true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 100.0f;
 			
 			wavePoint1.SetActive (false);
@@ -160,11 +160,11 @@ public class GameGUI: MonoBehaviour {
 		}
 		if (PlayerPrefs.GetInt ("CurrentScore") > 255 && PlayerPrefs.GetInt ("WavePoints") == 6) {
 			print ("wave6>>>>>>>>>>>>>>>>>");
-			Isnext=true;
-			temp = Time.time;
-			PauseEnd = 0.0f;
+			isNewWave=true;
+			waveStartTime = Time.time;
+			pausedTime = 0.0f;
 			countDownSeconds = 120.0f;
-			messioncomplete=true;
+			missionComplete=true;
 			
 						
 			PlayerPrefs.SetInt ("WavePoints", PlayerPrefs.GetInt ("WavePoints") + 1);
@@ -180,7 +180,7 @@ public class GameGUI: MonoBehaviour {
 
 	
 	void OnGUI () {
-		if(Isnext)
+		if(isNewWave)
 		{
 			GUI.DrawTexture (new Rect (Screen.width * 0.4f, Screen.height * 0.1f , Screen.width * 0.2f, Screen.height * 0.15f), newavetexture);
 			Invoke("disabletexture",3);
@@ -190,7 +190,7 @@ public class GameGUI: MonoBehaviour {
 		{
 			isPause=true;
 			audio.Pause();
-		PauseStrt = Time.time;
+		pauseStart = Time.time;
 		}
 		if(istexthint)
 		{
@@ -209,14 +209,14 @@ public class GameGUI: MonoBehaviour {
 			if (Input.GetKey (KeyCode.Escape)) {
 				isPause=true;
 				audio.Pause();
-				PauseStrt = Time.time;
+				pauseStart = Time.time;
 			}
 		}
 		if (isPause) {
-			if(bol_)
+			if(isPauseAds)
 			{
 				AdsManager.ShowAdmobInterstitial();
-				bol_=false;
+				isPauseAds=false;
 			}
 			GUI.DrawTexture (new Rect (Screen.width * 0f, Screen.height * 0f , Screen.width * 1f, Screen.height *1f), transparentBG);
 			GUI.DrawTexture (new Rect (Screen.width * 0.3f, 0f ,Screen.width*0.5f, Screen.height*0.99f), pauseDB);
@@ -224,7 +224,7 @@ public class GameGUI: MonoBehaviour {
 				print ("resum");
 				isPause = false;
 				audio.Play();
-				PauseEnd=Time.time-PauseStrt+PauseEnd;
+				pausedTime=Time.time-pauseStart+pausedTime;
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.42f, Screen.height*0.6f , Screen.width * 0.25f, Screen.height * 0.15f),string.Empty, guiSkin.customStyles [4] )) {
 				print ("Restart");
@@ -255,7 +255,7 @@ public class GameGUI: MonoBehaviour {
 			}
 		}
 		
-		if (messioncomplete) {
+		if (missionComplete) {
 			audio.Pause();
 			displaySeconds= 0.0f;
 			displayMinutes=0;
@@ -263,13 +263,13 @@ public class GameGUI: MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width * 0.27f, 0f ,Screen.width*0.5f, Screen.height*0.99f), missioncompleteBG);
 			if (GUI.Button (new Rect (Screen.width * 0.54f, Screen.height*0.75f, Screen.width * 0.2f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles[6])) {
 				
-				messioncomplete = false;
+				missionComplete = false;
 
 				
 				Application.LoadLevel (2);
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.3f, Screen.height*0.75f, Screen.width * 0.2f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles[5])) {
-				messioncomplete=false;
+				missionComplete=false;
 				Application.LoadLevel (0);
 			}
 			if(isdeathads){
@@ -283,13 +283,13 @@ public class GameGUI: MonoBehaviour {
 				guiTime = Time.time - startTime;
 
 			} else if (PlayerPrefs.GetInt ("CurrentScore") > 10 && PlayerPrefs.GetInt ("WavePoints") > 1) {
-				guiTime = Time.time - temp;
+				guiTime = Time.time - waveStartTime;
 				
 			}
 			
 
 
-		restSeconds = countDownSeconds -guiTime+PauseEnd;
+		restSeconds = countDownSeconds -guiTime+pausedTime;
 		roundedRestSeconds = Mathf.CeilToInt (restSeconds);
 		if (roundedRestSeconds > 0 && !isPause) {
 			displaySeconds = roundedRestSeconds % 60;
@@ -311,7 +311,7 @@ public class GameGUI: MonoBehaviour {
 	}
 	void disabletexture()
 	{
-		Isnext = false;
+		isNewWave = false;
 	}
 	void texthintdisabled()
 	{

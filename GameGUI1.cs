@@ -8,10 +8,10 @@ public class GameGUI1 : MonoBehaviour
 {
 
     public Texture2D cashBG, texCash, texScope, Pauselogo, timeBG, newavetexture, transparentBG, BG, pauseDB, GameOverDB, missioncompleteBG, texResume, texRestart, texMainMenu, texFire, texhint;
-    bool istexthint = true, ishyzpAds = true, isleadAds = true, bol_ = true,  isdeathads = true;
+    bool istexthint = true, ishyzpAds = true, isleadAds = true, isPauseAds = true,  isdeathads = true;
     private bool istexFire;
     public static bool isPause, isGameOver;
-    bool Isnext;
+    bool isNewWave;
     public GameObject wavePoint1, wavePoint2, wavePoint3, wavePoint4, wavePoint5, wavePoint6;
    public GameObject[] enemyArrayWave4, enemyArrayWave5, enemyArrayWave6;
     Rect rectFire;
@@ -21,8 +21,8 @@ public class GameGUI1 : MonoBehaviour
     private float countDownSeconds = 50.0f;
     int displayMinutes;
     float displaySeconds;
-    float guiTime, startTime, restSeconds, roundedRestSeconds, roundedRestSecond, temp, PauseStrt, PauseEnd;
-    bool messioncomplete;
+    float guiTime, startTime, restSeconds, roundedRestSeconds, roundedRestSecond, waveStartTime, pauseStart, pausedTime;
+    bool missionComplete;
   
     void Awake()
     {
@@ -60,7 +60,7 @@ public class GameGUI1 : MonoBehaviour
         isGameOver = false;
       
         countDownSeconds = 50.0f;
-        messioncomplete = false;
+        missionComplete = false;
     }
 
     void Update()
@@ -72,11 +72,11 @@ public class GameGUI1 : MonoBehaviour
         // score jump can therefore pass through several waves in a single Update.
         if (PlayerPrefs.GetInt("CurrentScore") > 15 && PlayerPrefs.GetInt("WavePoints") == 1)
         {
-            Isnext = true;
+            isNewWave = true;
             // This restarts the wave timer from now and drops the pause time gathered in the
             // previous wave.
-            temp = Time.time;
-            PauseEnd = 0;
+            waveStartTime = Time.time;
+            pausedTime = 0;
             countDownSeconds = 65.0f;
             wavePoint1.SetActive(false);
             wavePoint2.SetActive(true);
@@ -90,9 +90,9 @@ public class GameGUI1 : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("CurrentScore") > 50 && PlayerPrefs.GetInt("WavePoints") == 2)
         {
-            Isnext = true;
-            temp = Time.time;
-                    PauseEnd = 0;
+            isNewWave = true;
+            waveStartTime = Time.time;
+                    pausedTime = 0;
             countDownSeconds = 80.0f;
             wavePoint1.SetActive(false);
             wavePoint2.SetActive(false);
@@ -105,9 +105,9 @@ public class GameGUI1 : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("CurrentScore") > 100 && PlayerPrefs.GetInt("WavePoints") == 3)
         {
-            Isnext = true;
-            temp = Time.time;
-                    PauseEnd = 0;
+            isNewWave = true;
+            waveStartTime = Time.time;
+                    pausedTime = 0;
             countDownSeconds = 80.0f;
             wavePoint1.SetActive(false);
             wavePoint2.SetActive(false);
@@ -120,9 +120,9 @@ public class GameGUI1 : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("CurrentScore") > 165 && PlayerPrefs.GetInt("WavePoints") == 4)
         {
-            Isnext = true;
-            temp = Time.time;
-                    PauseEnd = 0;
+            isNewWave = true;
+            waveStartTime = Time.time;
+                    pausedTime = 0;
             countDownSeconds = 90.0f;
             wavePoint1.SetActive(false);
             wavePoint2.SetActive(false);
@@ -136,9 +136,9 @@ public class GameGUI1 : MonoBehaviour
         if (PlayerPrefs.GetInt("CurrentScore") > 245 && PlayerPrefs.GetInt("WavePoints") == 5)
         {
             print("wave5");
-            Isnext = true;
-            temp = Time.time;
-                    PauseEnd = 0;
+            isNewWave = true;
+            waveStartTime = Time.time;
+                    pausedTime = 0;
             countDownSeconds = 110.0f;
             wavePoint1.SetActive(false);
             wavePoint2.SetActive(false);
@@ -154,11 +154,11 @@ public class GameGUI1 : MonoBehaviour
         if (PlayerPrefs.GetInt("CurrentScore") > 340 && PlayerPrefs.GetInt("WavePoints") == 6)
         {
             print("wave6>>>>>>>>>>>>>>>>>");
-            Isnext = true;
-            temp = Time.time;
-            PauseEnd = 0;
+            isNewWave = true;
+            waveStartTime = Time.time;
+            pausedTime = 0;
             countDownSeconds = 140.0f;
-            messioncomplete = true;
+            missionComplete = true;
             PlayerPrefs.SetInt("WavePoints", PlayerPrefs.GetInt("WavePoints") + 1);
             PlayerPrefs.Save();
         }
@@ -171,7 +171,7 @@ public class GameGUI1 : MonoBehaviour
     }
     void OnGUI()
     {
-        if (Isnext)
+        if (isNewWave)
         {
             GUI.DrawTexture(new Rect(Screen.width * 0.4f, Screen.height * 0.1f, Screen.width * 0.2f, Screen.height * 0.15f), newavetexture);
             // This is queued on every OnGUI call while the banner shows. The first queued call
@@ -184,8 +184,8 @@ public class GameGUI1 : MonoBehaviour
         {
             isPause = true; //pause the game
             audio.Pause();
-            // PauseStrt marks the start of the pause, so the resume button can measure its length.
-            PauseStrt = Time.time;
+            // pauseStart marks the start of the pause, so the resume button can measure its length.
+            pauseStart = Time.time;
         }
         if (istexthint)
         {
@@ -210,16 +210,16 @@ public class GameGUI1 : MonoBehaviour
             {
                 isPause = true;
                 audio.Pause();
-                PauseStrt = Time.time;
+                pauseStart = Time.time;
             }
         }
         if (isPause)
         {
-            // bol_ is never set back to true, so the interstitial shows only on the first pause of
+            // isPauseAds is never set back to true, so the interstitial shows only on the first pause of
             // this scene load.
-            if (bol_) 
+            if (isPauseAds) 
 
-            { AdsManager.ShowAdmobInterstitial(); bol_ = false; }
+            { AdsManager.ShowAdmobInterstitial(); isPauseAds = false; }
 
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0f, Screen.width * 1, Screen.height * 1), transparentBG);
             GUI.DrawTexture(new Rect(Screen.width * 0.3f, 0, Screen.width * 0.5f, Screen.height * 0.99f), pauseDB);
@@ -232,7 +232,7 @@ public class GameGUI1 : MonoBehaviour
                 isPause = false;
                 audio.Play();
                 // Pause lengths add up across several pauses within the same wave.
-                PauseEnd = Time.time - PauseStrt + PauseEnd;
+                pausedTime = Time.time - pauseStart + pausedTime;
 
             }
 
@@ -281,7 +281,7 @@ public class GameGUI1 : MonoBehaviour
             { AdsManager.ShowAdmobInterstitial(); isdeathads = false; }
         }
 
-        if (messioncomplete)
+        if (missionComplete)
         {
             audio.Pause();
             displaySeconds = 0f;
@@ -291,7 +291,7 @@ public class GameGUI1 : MonoBehaviour
             GUI.DrawTexture(new Rect(Screen.width * 0.24f, 0, Screen.width * 0.5f, Screen.height * 0.99f), missioncompleteBG);
             if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.75f, Screen.width * 0.2f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles[5]))
             {
-                messioncomplete = false;
+                missionComplete = false;
                 Application.LoadLevel(0);
             }
             if (isdeathads)
@@ -300,18 +300,18 @@ public class GameGUI1 : MonoBehaviour
         }
        
         // Wave 1 counts from the scene start, and later waves count from the moment their wave
-        // began (temp).
+        // began (waveStartTime).
         if (PlayerPrefs.GetInt("CurrentScore") <= 15 && PlayerPrefs.GetInt("WavePoints") == 1)
         {
             guiTime = Time.time - startTime;
         }
         else if (PlayerPrefs.GetInt("CurrentScore") > 14 && PlayerPrefs.GetInt("WavePoints") > 1)
         {
-            guiTime = Time.time - temp; ;
+            guiTime = Time.time - waveStartTime;
         }
         // Paused time is added back so the countdown does not run while paused. For example, wave
         // 2 has 65 s; after 20 s with 5 s paused this gives 65 - 20 + 5 = 50.
-        restSeconds = countDownSeconds - guiTime + PauseEnd;
+        restSeconds = countDownSeconds - guiTime + pausedTime;
         // Rounding up keeps the clock from showing 0 until the last fraction of a second has gone,
         // so 49.2 shows as 50.
         roundedRestSeconds = Mathf.CeilToInt(restSeconds);
@@ -332,7 +332,7 @@ public class GameGUI1 : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalScore") < PlayerPrefs.GetInt("CurrentScore")) { PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("CurrentScore")); PlayerPrefs.Save(); }
 
     }
-    void disabletexture() { Isnext = false; }
+    void disabletexture() { isNewWave = false; }
     void texthintdisabled() { istexthint = false; }
 
     public static  string InterUnit_Id = "ca-app-pub-0000000000000000/0000000000";
