@@ -15,7 +15,7 @@ public class CalculateDistance : MonoBehaviour
 	public virtual void Start ()
 	{
 	    // Looked up once by object name, so that object must exist at start.
-	    gunScript = (Gun) GameObject.Find("Sniper 40A3").GetComponent("Gun");
+	    gunScript = GameObject.Find("Sniper 40A3").GetComponent<Gun>();
 	}
 	
 	public virtual void Update ()

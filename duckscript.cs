@@ -21,7 +21,7 @@ public class duckscript : MonoBehaviour {
 		if(collision.other.tag == "Bullet")
 		{			
 				rigidbody.useGravity = true;
-				((flyingscript)GetComponent(typeof(flyingscript))).enabled = false;
+				GetComponent<flyingscript>().enabled = false;
 				Invoke("gethit",0);			
 		}
 	}

@@ -540,7 +540,7 @@ public class live_manue : MonoBehaviour
 		if (ischecked)
 		{
 			
-			buttonStyle.normal.background = (LevelLockedTexture) as Texture2D;
+			buttonStyle.normal.background = LevelLockedTexture as Texture2D;
 			
 			if(GUI.Button(new Rect(x+GetWidth(38), y + GetHeight(10), GetWidth(40), GetHeight(60)), "",
 				buttonStyle))

@@ -16,7 +16,7 @@ public class waterduck : MonoBehaviour
     {
         if (collision.other.tag == "Bullet")
         {
-            ((waterscript)GetComponent(typeof(waterscript))).enabled = false;
+            GetComponent<waterscript>().enabled = false;
             Invoke("gethit", 0);
         }
     }

@@ -53,7 +53,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () where T : Component => (T)GetComponent (typeof (T));
 		public Component GetComponent (Type type) => components.Find (type.IsInstanceOfType);
-		public Component GetComponent (string type) => components.Find (c => c.GetType ().Name == type);
 
 		public static GameObject Find (string name) => PlayerLoop.objects.Find (o => o.name == name && o.activeInHierarchy);
 		public static GameObject FindGameObjectWithTag (string tag) => PlayerLoop.objects.Find (o => o.tag == tag && o.activeInHierarchy);
@@ -68,8 +67,6 @@ namespace UnityEngine
 		public Animation animation => GetComponent<Animation> ();
 		public Rigidbody rigidbody => GetComponent<Rigidbody> ();
 		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
-		public Component GetComponent (Type type) => gameObject.GetComponent (type);
-		public Component GetComponent (string type) => gameObject.GetComponent (type);
 	}
 
 	public class Transform : Component
