@@ -519,15 +519,12 @@ public class live_manue : MonoBehaviour
 	
 	public virtual void createLevelItem(int level,float x,float y,float w,float h,GUIStyle lvltextur) {
 		
-		var  levelOpen = PlayerPrefs.GetInt("level" + level);
 		bool ischecked ;
 		if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
 			ischecked = true;
 		else
 			ischecked = false;
 		var rect = new Rect(x, y, w, h);
-		var rectW = (int)rect.width;
-		var rectH = (int)rect.height;
 		
 		
 		if (GUI.Button(rect, "",lvltextur) && !ischecked) {

@@ -73,9 +73,8 @@ public class test : MonoBehaviour
     {
         transform.LookAt(Target);
         i = (int)UnityEngine.Random.Range(-10.0f, 10.0f);
-        float num = transform.position.x + i;
         Vector3 position = transform.position;
-        position.x = num;
+        position.x += i;
         transform.position = position;
         animation.Play("run", PlayMode.StopAll);
         InvokeRepeating("Running", 0, 0.03f);
@@ -85,9 +84,8 @@ public class test : MonoBehaviour
     {
         transform.LookAt(Target);
         i = (int)UnityEngine.Random.Range(-10.0f, 10.0f);
-        float num = transform.position.x + i;
         Vector3 position = transform.position;
-        position.x = num;
+        position.x += i;
         transform.position = position;
         animation.Play("run", PlayMode.StopAll);
         InvokeRepeating("Running2", 0, 0.03f);

@@ -29,23 +29,20 @@ public class waterscript : MonoBehaviour
     {
         if (pA)
         {
-            Vector3 vector = pointa.transform.position;
-            Quaternion quaternion = Quaternion.LookRotation(vector - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * 2f);
+            Quaternion rotation = Quaternion.LookRotation(pointa.transform.position - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
         }
         else if (pB)
         {
-            Vector3 vector2 = pointb.transform.position;
-            Quaternion quaternion2 = Quaternion.LookRotation(vector2 - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion2, Time.deltaTime * 2f);
+            Quaternion rotation = Quaternion.LookRotation(pointb.transform.position - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
         }
         else if (pC)
         {
-            Vector3 vector3 = pointc.transform.position;
-            Quaternion quaternion3 = Quaternion.LookRotation(vector3 - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion3, Time.deltaTime * 2f);
+            Quaternion rotation = Quaternion.LookRotation(pointc.transform.position - transform.position, Vector3.up);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
         }
         if (!(transform.position.x > (pointa.transform.position.x + 3f)))
