@@ -144,7 +144,7 @@ public class test : MonoBehaviour
         {
             delay = Time.time;
         }
-        if (!(delay + 0.2f <= Time.time))
+        if (delay + 0.2f > Time.time)
         {
             return;
         }
@@ -157,7 +157,7 @@ public class test : MonoBehaviour
         {
             adelay = Time.time;
         }
-        if (!(adelay + 1 <= Time.time))
+        if (adelay + 1 > Time.time)
         {
             return;
         }

@@ -7,15 +7,10 @@ public class waterscript : MonoBehaviour
     public GameObject pointa;
     public GameObject pointb;
     public GameObject pointc;
-    public bool pA;
+    public bool pA = true;
     public bool pB;
     public bool pC;
     public int speed = 40;
-
-    public waterscript()
-    {
-        pA = true;
-    }
 
     public virtual void Start()
     {
@@ -45,50 +40,23 @@ public class waterscript : MonoBehaviour
             transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
         }
-        if (!(transform.position.x > (pointa.transform.position.x + 3f)))
+        if (transform.position.x <= (pointa.transform.position.x + 3f) && transform.position.x >= (pointa.transform.position.x - 3f) && transform.position.z <= (pointa.transform.position.z + 3f) && transform.position.z >= (pointa.transform.position.z - 3f))
         {
-            if (!(transform.position.x < (pointa.transform.position.x - 3f)))
-            {
-                if (!(transform.position.z > (pointa.transform.position.z + 3f)))
-                {
-                    if (!(transform.position.z < (pointa.transform.position.z - 3f)))
-                    {
-                        pB = true;
-                        pA = false;
-                        pC = false;
-                    }
-                }
-            }
+            pB = true;
+            pA = false;
+            pC = false;
         }
-        if (!(transform.position.x > (pointb.transform.position.x + 3f)))
+        if (transform.position.x <= (pointb.transform.position.x + 3f) && transform.position.x >= (pointb.transform.position.x - 3f) && transform.position.z <= (pointb.transform.position.z + 3f) && transform.position.z >= (pointb.transform.position.z - 3f))
         {
-            if (!(transform.position.x < (pointb.transform.position.x - 3f)))
-            {
-                if (!(transform.position.z > (pointb.transform.position.z + 3f)))
-                {
-                    if (!(transform.position.z < (pointb.transform.position.z - 3f)))
-                    {
-                        pB = false;
-                        pA = false;
-                        pC = true;
-                    }
-                }
-            }
+            pB = false;
+            pA = false;
+            pC = true;
         }
-        if (!(transform.position.x > (pointc.transform.position.x + 3f)))
+        if (transform.position.x <= (pointc.transform.position.x + 3f) && transform.position.x >= (pointc.transform.position.x - 3f) && transform.position.z <= (pointc.transform.position.z + 3f) && transform.position.z >= (pointc.transform.position.z - 3f))
         {
-            if (!(transform.position.x < (pointc.transform.position.x - 3f)))
-            {
-                if (!(transform.position.z > (pointc.transform.position.z + 3f)))
-                {
-                    if (!(transform.position.z < (pointc.transform.position.z - 3f)))
-                    {
-                        pB = false;
-                        pA = true;
-                        pC = false;
-                    }
-                }
-            }
+            pB = false;
+            pA = true;
+            pC = false;
         }
     }
 }
