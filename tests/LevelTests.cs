@@ -37,7 +37,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J10_HudShowsClockCashAndHintForThreeSeconds ()
+	public void HudShowsClockCashAndHintForThreeSeconds ()
 	{
 		PlayerPrefs.SetInt ("WavePoints", 4);
 		PlayerPrefs.SetInt ("CurrentScore", 30);
@@ -55,7 +55,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J10_JungleClockRunsOnAt15PointsInWave1 ()
+	public void JungleClockRunsOnAt15PointsInWave1 ()
 	{
 		Program.Start (2);
 		Play ("hit Duck 1", "hit Duck 2", "hit Duck 3", "wait 5.1");
@@ -66,7 +66,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J11_ShootingWave1BringsWave2 ()
+	public void ShootingWave1BringsWave2 ()
 	{
 		Program.Start (1);
 		var duck = Find ("Duck 4");
@@ -108,7 +108,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J12_PauseHoldsTheClockAndResumeGoesOn ()
+	public void PauseHoldsTheClockAndResumeGoesOn ()
 	{
 		Program.Start (1);
 		Play ("wait 1");
@@ -127,7 +127,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J13_ClockAtZeroEndsTheGame ()
+	public void ClockAtZeroEndsTheGame ()
 	{
 		Program.Start (1);
 		Play ("wait 49.9");
@@ -148,7 +148,7 @@ public class LevelTests : Game
 	[InlineData (1, "click 500 380", 2)]
 	[InlineData (1, "click 300 380", 0)]
 	[InlineData (2, "click 400 380", 0)]
-	public void J14_MissionCompleteLeadsOn (int level, string button, int next)
+	public void MissionCompleteLeadsOn (int level, string button, int next)
 	{
 		Program.Start (level);
 		for (var wave = 1; wave <= 6; wave++) ShootWave ();
@@ -159,7 +159,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J15_BestScoreRisesWithTheCurrentScoreAndTheMenuShowsIt ()
+	public void BestScoreRisesWithTheCurrentScoreAndTheMenuShowsIt ()
 	{
 		Program.Start (1);
 		ShootWave ();
@@ -169,7 +169,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J16_DuckFliesRoundItsThreePoints ()
+	public void DuckFliesRoundItsThreePoints ()
 	{
 		Program.Start (1);
 		var duck = Find ("Duck 1");
@@ -178,7 +178,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J17_ShotDuckFallsThenScoresFive ()
+	public void ShotDuckFallsThenScoresFive ()
 	{
 		Program.Start (1);
 		var duck = Find ("Duck 1");
@@ -198,7 +198,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J18_WaterDuckFliesRoundAndHittingItEndsTheGame ()
+	public void WaterDuckFliesRoundAndHittingItEndsTheGame ()
 	{
 		Program.Start (1);
 		var water = Find ("Water Duck");
@@ -214,7 +214,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J19_ShotEnemyRunsAtThePlayerAndDiesAtTheFifthHit ()
+	public void ShotEnemyRunsAtThePlayerAndDiesAtTheFifthHit ()
 	{
 		Program.Start (1);
 		var enemy = Find ("Enemy");
@@ -264,7 +264,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J20_ZoomedSniperShowsTheRangeUnderTheSight ()
+	public void ZoomedSniperShowsTheRangeUnderTheSight ()
 	{
 		Program.Start (1);
 		Assert.DoesNotContain (" m. ", Play ("wait 0.1", "look"));
@@ -273,7 +273,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void J21_AutoDestroyRemovesItsObjectWhenTimeRunsOut ()
+	public void AutoDestroyRemovesItsObjectWhenTimeRunsOut ()
 	{
 		Program.Start (1);
 		var shell = new GameObject ("Shell");

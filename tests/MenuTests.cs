@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : Game
 {
 	[Fact]
-	public void J1_MenuOpensWithAdsMusicAndButtons ()
+	public void MenuOpensWithAdsMusicAndButtons ()
 	{
 		Program.Start (0);
 		var music = Find ("Menu").GetComponent<AudioSource> ();
@@ -20,7 +20,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J2_PlayOpensTheMapScreenAndBackReturns ()
+	public void PlayOpensTheMapScreenAndBackReturns ()
 	{
 		Program.Start (0);
 		Assert.Contains ("texture LevelsMenu/mapsBG", Play ("click 600 150", "wait 0.02", "look"));
@@ -28,7 +28,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J3_UrbanMapOpensTheWeaponsAndTheJungleStaysLocked ()
+	public void UrbanMapOpensTheWeaponsAndTheJungleStaysLocked ()
 	{
 		Program.Start (0);
 		var screen = Play ("click 600 150", "click 400 250", "look");
@@ -40,7 +40,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J4_WeaponsShowAnAdAndTheShotgunStartsTheUrbanLevel ()
+	public void WeaponsShowAnAdAndTheShotgunStartsTheUrbanLevel ()
 	{
 		Program.Start (0);
 		var screen = Play ("click 600 150", "click 100 200", "wait 0.1", "look");
@@ -87,7 +87,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J5_SoundSettingReachesTheNextLevel ()
+	public void SoundSettingReachesTheNextLevel ()
 	{
 		Program.Start (0);
 		Play ("click 140 50");
@@ -105,7 +105,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J6_HelpOpensAndItsBackReturns ()
+	public void HelpOpensAndItsBackReturns ()
 	{
 		Program.Start (0);
 		Assert.Contains ("texture Help ", Play ("click 600 380", "wait 0.02", "look"));
@@ -114,7 +114,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J7_ShareHandsTheTitleAndLinkToTheShareSheet ()
+	public void ShareHandsTheTitleAndLinkToTheShareSheet ()
 	{
 		Program.Start (0);
 		Play ("click 50 50");
@@ -122,7 +122,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J8_MoreGamesOpensTheStorePage ()
+	public void MoreGamesOpensTheStorePage ()
 	{
 		Program.Start (0);
 		Play ("click 600 270");
@@ -130,7 +130,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void J9_EscapeAsksBeforeQuitting ()
+	public void EscapeAsksBeforeQuitting ()
 	{
 		Program.Start (0);
 		Assert.Contains ("texture dialog_frame", Play ("key Escape", "look"));
